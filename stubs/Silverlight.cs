@@ -208,6 +208,7 @@ namespace System.Windows.Threading
                 {
                     this.work.Dequeue()();
                 }
+                // What the work throws goes to the application; unless handled there, it is thrown on.
                 catch (Exception exception) when (Application.Current.Report(exception))
                 {
                 }

@@ -20,10 +20,8 @@ namespace Telerik.Windows.Controls
     {
         public IEnumerable ItemsSource
         {
-            get;
             set
             {
-                field = value;
                 this.Items.Clear();
                 this.Items.AddRange(value.Cast<object>());
                 // The first item is selected as queued work, when none is selected by then.
