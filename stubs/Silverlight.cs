@@ -60,7 +60,7 @@ namespace System.Windows
             foreach (var attribute in element.Attributes().Where(attribute => !attribute.IsNamespaceDeclaration))
             {
                 var name = attribute.Name.LocalName;
-                var handled = target.GetType().GetEvent(name);
+                var eventInfo = target.GetType().GetEvent(name);
                 var property = target.GetType().GetProperty(name);
                 if (attribute.Name.Namespace != XNamespace.None)
                 {
@@ -70,9 +70,9 @@ namespace System.Windows
                         ((FrameworkElement)component).Names[attribute.Value] = target;
                     }
                 }
-                else if (handled != null)
+                else if (eventInfo != null)
                 {
-                    handled.AddEventHandler(target, Delegate.CreateDelegate(handled.EventHandlerType, component, attribute.Value));
+                    eventInfo.AddEventHandler(target, Delegate.CreateDelegate(eventInfo.EventHandlerType, component, attribute.Value));
                 }
                 else if (property != null)
                 {
